@@ -1,0 +1,24 @@
+namespace BestHTTP.Decompression.Zlib
+{
+    /// <summary>
+    /// Named levels alias the numbers: None and Level0 are 0, BestSpeed is 1, Default is 6, and
+    /// BestCompression is 9.
+    /// </summary>
+    public enum CompressionLevel
+    {
+        Level0 = 0,
+        BestSpeed = 1,
+        Level1 = 1,
+        Level2 = 2,
+        Level3 = 3,
+        Level4 = 4,
+        Level5 = 5,
+        Default = 6,
+        Level6 = 6,
+        Level7 = 7,
+        Level8 = 8,
+        BestCompression = 9,
+        Level9 = 9,
+        None = 0
+    }
+}
