@@ -32,7 +32,7 @@ public class pnlCardZoneWinner : MonoBehaviour
     /// Card prefab children 0, 2 and 4 hold the name text and 1 and 3 hold the suit text; this
     /// order must match the prefab.
     /// </summary>
-    void AssignCardValues(Transform card_transform, Card card)
+    public static void AssignCardValues(Transform card_transform, Card card)
     {
         card_transform.gameObject.SetActive(true);
         card_transform.GetChild(0).GetComponent<Text>().text = card.card_name;

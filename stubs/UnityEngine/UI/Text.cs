@@ -1,0 +1,10 @@
+namespace UnityEngine.UI
+{
+    /// <summary>
+    /// Stand-in for the Unity engine's UI label.
+    /// </summary>
+    public class Text : Graphic
+    {
+        public string text = string.Empty;
+    }
+}
