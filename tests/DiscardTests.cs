@@ -51,6 +51,8 @@ public class DiscardTests : TableTest
         scene.Do("drop pnlDiscardCards");
         Assert.Equal("6 Black,13 Black,9 Blue,1 Blue,5 Red", Children("pnlDiscardCards"));
         Assert.Equal("pnlHand", GameObject.Find("7 Green").transform.parent.name);
+        scene.Do("enter pnlDiscardCards");
+        Assert.Equal(0, Component<Image>("pnlDiscardCards").color.a);
     }
 
     [Fact]

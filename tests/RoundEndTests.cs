@@ -45,14 +45,17 @@ public class RoundEndTests : TableTest
     [Fact]
     public void Round_over_shows_the_made_bid_and_deals_the_next_round()
     {
+        GameObject go_card_zone_winner = GameObject.Find("pnlCardZoneWinner");
         Move("5 Red", "pnlDiscardCards");
         Component<Text>("lblCurrentBid").text = "150";
+        Component<TabletopButtonEvents>("TabletopButtonEvents").last_player_bid = 100;
         scene.Do("set is_round_over true");
         scene.Do("set color_led Red");
         scene.Do("event pnlCardZoneWinner HidePnlCardZoneWinner");
 
         Assert.Equal(1, CountSent("request round results"));
         Assert.Equal(string.Empty, Server.instance.color_led);
+        Assert.Equal("false", Server.instance.is_round_over);
         Assert.Null(GameObject.Find("pnlCardZoneWinner"));
         Assert.Equal(new List<string> { "Won bid for 120", " ", "Points won 110", "Points in kiddy +020", " =130", " ", "Made bid with 130", " ", "Old total score 050", "Points won +130", "New total score =180" }, Rows("pnlTeamOneScores"));
         Assert.Equal(new List<string> { "Points won 070", "Old total score 040", "Points won +070", "New total score =110" }, Rows("pnlTeamTwoScores"));
@@ -60,9 +63,16 @@ public class RoundEndTests : TableTest
         Assert.EndsWith("Points to set: 65", Component<Text>("lblTeamTwoScore").text);
 
         Assert.Equal("80", Component<Text>("lblCurrentBid").text);
+        Assert.Equal(0, Component<TabletopButtonEvents>("TabletopButtonEvents").last_player_bid);
         Assert.Equal(2, CountSent("request hand"));
         Assert.Equal(10, GameObject.Find("pnlHand").transform.childCount);
         Assert.Null(GameObject.Find("pnlDiscard"));
+
+        // The next round's results replace the rows rather than adding to them.
+        go_card_zone_winner.SetActive(true);
+        scene.Do("set is_round_over true");
+        scene.Do("event pnlCardZoneWinner HidePnlCardZoneWinner");
+        Assert.Equal(4, Rows("pnlTeamTwoScores").Count);
     }
 
     [Fact]
