@@ -201,22 +201,27 @@ public class TableScene
             {
                 continue;
             }
+            Text label = go.GetComponent<Text>();
+            InputField field = go.GetComponent<InputField>();
+            Button button = go.GetComponent<Button>();
+            Image image = go.GetComponent<Image>();
+
             screen.Append(new string(' ', depth * 2)).Append(go.name);
-            if (go.GetComponent<Text>() != null)
+            if (label != null)
             {
-                screen.Append(" \"" + go.GetComponent<Text>().text.Replace(Environment.NewLine, " / ") + "\"");
+                screen.Append(" \"" + label.text.Replace(Environment.NewLine, " / ") + "\"");
             }
-            if (go.GetComponent<InputField>() != null)
+            if (field != null)
             {
-                screen.Append(" [" + go.GetComponent<InputField>().text + "]");
+                screen.Append(" [" + field.text + "]");
             }
-            if (go.GetComponent<Button>() != null)
+            if (button != null)
             {
-                screen.Append(go.GetComponent<Button>().interactable ? " (enabled)" : " (disabled)");
+                screen.Append(button.interactable ? " (enabled)" : " (disabled)");
             }
-            if (go.GetComponent<Image>() != null && go.GetComponent<Image>().color.a > 0)
+            if (image != null && image.color.a > 0)
             {
-                screen.Append(" " + go.GetComponent<Image>().color);
+                screen.Append(" " + image.color);
             }
             screen.AppendLine();
             ShowChildren(go.transform, depth + 1, screen);
