@@ -126,10 +126,13 @@ public class pnlCardZoneWinner : MonoBehaviour
         label_team_one.text = "Team One";
         label_team_two.text = "Team Two";
 
-        // The win check uses total plus this round's points; if both teams reach 300, Team One is
-        // shown as the winner.
-        int team_one_end_score = team_one_total_score + team_one_current_score;
-        int team_two_end_score = team_two_total_score + team_two_current_score;
+        // The win check uses each team's new total score: this round's points with the kitty for
+        // the team that took the last trick, or minus the bid when the bidders went set; if both
+        // teams reach 300, Team One is shown as the winner.
+        int team_one_points = team_one_current_score + (trick_winner_seat_index == 0 || trick_winner_seat_index == 2 ? total_kiddy_points : 0);
+        int team_two_points = team_two_current_score + (trick_winner_seat_index == 1 || trick_winner_seat_index == 3 ? total_kiddy_points : 0);
+        int team_one_end_score = team_one_total_score + ((bid_winner_index == 0 || bid_winner_index == 2) && team_one_points < current_bid ? -current_bid : team_one_points);
+        int team_two_end_score = team_two_total_score + ((bid_winner_index == 1 || bid_winner_index == 3) && team_two_points < current_bid ? -current_bid : team_two_points);
 
         if (team_one_end_score >= 300)
         {

@@ -78,6 +78,7 @@ public class RoundEndTests : TableTest
     [Fact]
     public void Round_over_shows_the_bidders_set_the_kitty_to_the_last_trick_and_a_win_at_300()
     {
+        GameObject go_card_zone_winner = GameObject.Find("pnlCardZoneWinner");
         Server.instance.Manager.Socket.replies["request round results"] = "[{\"game_state\":\"discarding\",\"current_bid\":100,\"round_results\":{\"bid_winner_index\":1,\"trick_winner_seat_index\":3,\"current_bid\":120,\"total_kiddy_points\":20,\"team_one_current_score\":60,\"team_two_current_score\":40,\"team_one_total_score\":250,\"team_two_total_score\":50}}]";
         scene.Do("set is_round_over true");
         scene.Do("event pnlCardZoneWinner HidePnlCardZoneWinner");
@@ -90,5 +91,14 @@ public class RoundEndTests : TableTest
         Assert.Equal("105", Component<Tabletop>("Tabletop").pnlBid.transform.FindChild("lblCurrentBid").GetComponent<Text>().text);
         Assert.Equal(100, Component<TabletopButtonEvents>("TabletopButtonEvents").last_player_bid);
         Assert.NotNull(GameObject.Find("pnlDiscard"));
+
+        // The win follows the new totals: bidders near 300 who go set lose, and the others pass 300
+        // only with the kitty.
+        go_card_zone_winner.SetActive(true);
+        Server.instance.Manager.Socket.replies["request round results"] = "[{\"game_state\":\"discarding\",\"current_bid\":100,\"round_results\":{\"bid_winner_index\":0,\"trick_winner_seat_index\":1,\"current_bid\":120,\"total_kiddy_points\":20,\"team_one_current_score\":30,\"team_two_current_score\":130,\"team_one_total_score\":290,\"team_two_total_score\":160}}]";
+        scene.Do("set is_round_over true");
+        scene.Do("event pnlCardZoneWinner HidePnlCardZoneWinner");
+        Assert.Equal("Team One Lost :(", Component<Text>("lblTeamOne").text);
+        Assert.Equal("Team Two WON!", Component<Text>("lblTeamTwo").text);
     }
 }
