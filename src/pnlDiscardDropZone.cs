@@ -28,27 +28,27 @@ public class pnlDiscardDropZone : MonoBehaviour, IDropHandler, IPointerEnterHand
         {
             // The dropped card is added to the list before reparenting, so both the discard row
             // and the hand get re-laid out.
-            List<Transform> cards_in_1 = new List<Transform>();
+            List<Transform> cards = new List<Transform>();
 
-            cards_in_1.Add(Draggable.itemBeingDragged.transform);
+            cards.Add(Draggable.itemBeingDragged.transform);
             for (int i = 0; i < panel_discard_parent.childCount; i++)
             {
-                cards_in_1.Add(panel_discard_parent.GetChild(i));
+                cards.Add(panel_discard_parent.GetChild(i));
             }
 
             Draggable.itemBeingDragged.transform.SetParent(transform);
 
-            Tabletop.SortCards(cards_in_1, 100.0f, -150.0f);
+            Tabletop.SortCards(cards, 100.0f, -150.0f);
 
-            cards_in_1.Clear();
+            cards.Clear();
 
             Transform player_hand_transform = pnlHand.transform;
             for (int i = 0; i < player_hand_transform.childCount; i++)
             {
-                cards_in_1.Add(player_hand_transform.GetChild(i));
+                cards.Add(player_hand_transform.GetChild(i));
             }
 
-            Tabletop.SortCards(cards_in_1, 97, -147);            
+            Tabletop.SortCards(cards, 97, -147);            
         }
 
         // The highlight is reset after every drop, whether it was accepted or not.
